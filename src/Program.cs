@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+using log4net.Config;
+using MDS.Test;
+
+namespace MDS
+{
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main()
+		{
+			BasicConfigurator.Configure();
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new SendTestForm());
+		}
+	}
+}
