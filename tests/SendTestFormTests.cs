@@ -172,18 +172,30 @@ namespace MDS.Tests
 			Assert.Equal("", Log);
 		}
 
-		[Fact]
-		public void ExitDuringARunStopsItAndClosesTheWindow()
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void ClosingDuringARunStopsItAndDisconnectsTheClients(bool byExitButton)
 		{
+			Find<CheckBox>("cbbClientSingleton").Checked = true;
 			Find<NumericUpDown>("numMaxSendCount").Value = 999999999;
 			Button("btnStart").PerformClick();
 			PumpUntil(() => QueueFiles("Workflow").Length > 0);
-			Button("btnClose").PerformClick();
+			if (byExitButton)
+			{
+				Button("btnClose").PerformClick();
+			}
+			else
+			{
+				// As the window's own close button does.
+				form.Close();
+			}
 			Assert.True(form.IsDisposed);
 			Thread.Sleep(500);
 			int sent = QueueFiles("Workflow").Length;
 			Thread.Sleep(500);
 			Assert.Equal(sent, QueueFiles("Workflow").Length);
+			Assert.Equal(0L, MessageClientFactory.GetSingleWorkflowMsgSendClient().GetCommunicatorId());
 		}
 
 		[Fact]

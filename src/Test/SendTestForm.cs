@@ -35,9 +35,11 @@ namespace MDS.Test
 
 		private bool isTesting;
 
-		private volatile int totalSendCounter;
+		private bool isClosed;
 
-		private volatile int totalSendMsgCounter;
+		private int totalSendCounter;
+
+		private int totalSendMsgCounter;
 
 		private string sendAppName;
 
@@ -132,8 +134,14 @@ namespace MDS.Test
 
 		private void SendTestForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// Disconnect errors are ignored so one failing client does not stop the rest from
-			// being closed.
+			// Workers stop, and once isClosed is set none adds to clientLists again, so it is safe
+			// to go through. Disconnect errors are ignored so one failing client does not stop the
+			// rest from being closed.
+			isTesting = false;
+			lock (clientLists)
+			{
+				isClosed = true;
+			}
 			if (clientLists.Count > 0)
 			{
 				foreach (IMessageSendClient<AsyncMessage> clientList in clientLists)
@@ -274,22 +282,20 @@ namespace MDS.Test
 			{
 				try
 				{
-					// The limit check and the increment are separate steps on a shared counter,
-					// and ++ on a volatile field is not atomic; with 10 threads the final count
-					// can differ from maxSendCount by a few in either direction.
-					if (totalSendCounter >= maxSendCount)
+					// The increment and the limit check are one atomic step, so the threads send
+					// maxSendCount times in all; a thread past the limit takes its step back.
+					if (Interlocked.Increment(ref totalSendCounter) > maxSendCount)
 					{
+						Interlocked.Decrement(ref totalSendCounter);
 						break;
 					}
-					totalSendCounter++;
 					AddLog(num, $"第{totalSendCounter}次发送开始...");
 					SendMessage(num, num2);
 					// These counters advance only when SendMessage returns without throwing; a
 					// failed send still consumed one totalSendCounter step, so the log shows sends
 					// and successes as two separate totals.
 					num2++;
-					totalSendMsgCounter++;
-					if (totalSendMsgCounter >= maxSendMsgCount)
+					if (Interlocked.Increment(ref totalSendMsgCounter) >= maxSendMsgCount)
 					{
 						break;
 					}
@@ -341,23 +347,36 @@ namespace MDS.Test
 				messageSendClient = ((!clientSingleton) ? new MessageSendClient() : MessageClientFactory.GetMessageSendClient());
 			}
 			AddLog(threadId, $"第{sendMsgCounter}条消息发送中...");
-			messageSendClient.SendMessage(asyncMessage);
-			// Reads totalSendMsgCounter + 1 because the caller increments the counter only after
-			// this method returns; under concurrency the number is approximate.
-			AddLog(threadId, $"第{sendMsgCounter}条消息已发送，通讯识别号[{GetCommunicatorId(messageSendClient)}]，累计发送数量：{totalSendMsgCounter + 1}");
-			// Clients that are kept are stored so FormClosed can disconnect them; with singleton
-			// clients the same instance is added once per send, so the list can hold many
-			// duplicates.
-			if (clientSingleton || !disposeAfterSend)
+			try
 			{
-				lock (clientLists)
-				{
-					clientLists.Add(messageSendClient);
-				}
+				messageSendClient.SendMessage(asyncMessage);
+				// Reads totalSendMsgCounter + 1 because the caller increments the counter only after
+				// this method returns; under concurrency the number is approximate.
+				AddLog(threadId, $"第{sendMsgCounter}条消息已发送，通讯识别号[{GetCommunicatorId(messageSendClient)}]，累计发送数量：{totalSendMsgCounter + 1}");
 			}
-			else
+			finally
 			{
-				messageSendClient.DisConnect();
+				// Clients that are kept, after a failed send too, are stored so FormClosed can
+				// disconnect them, or disconnected here once it has run; with singleton clients the
+				// same instance is added once per send, so the list can hold many duplicates.
+				if (clientSingleton || !disposeAfterSend)
+				{
+					lock (clientLists)
+					{
+						if (isClosed)
+						{
+							messageSendClient.DisConnect();
+						}
+						else
+						{
+							clientLists.Add(messageSendClient);
+						}
+					}
+				}
+				else
+				{
+					messageSendClient.DisConnect();
+				}
 			}
 		}
 
