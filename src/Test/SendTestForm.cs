@@ -29,7 +29,7 @@ namespace MDS.Test
 
 		private readonly List<Thread> threadList = new List<Thread>();
 
-		private string[] sendAppNames = new string[2] { "K3Cloud_Workflow_Send_App", "K3Cloud_Message_Send_App" };
+		private string[] sendAppNames = new string[] { K3Cloud_Workflow_Send_App, K3Cloud_Message_Send_App };
 
 		private List<IMessageSendClient<AsyncMessage>> clientLists = new List<IMessageSendClient<AsyncMessage>>();
 
@@ -322,7 +322,7 @@ namespace MDS.Test
 				DBId = "999999999"
 			};
 			// Any app name other than the workflow one is sent as CloudUserVisitStat.
-			asyncMessage.MqMsgType = ((!(sendAppName == "K3Cloud_Workflow_Send_App")) ? BOSEnums.Enu_MqMsgType.CloudUserVisitStat : BOSEnums.Enu_MqMsgType.Workflow);
+			asyncMessage.MqMsgType = sendAppName == K3Cloud_Workflow_Send_App ? BOSEnums.Enu_MqMsgType.Workflow : BOSEnums.Enu_MqMsgType.CloudUserVisitStat;
 			// An empty body starts from an empty object; non-empty text must parse as JSON, and a
 			// parse failure is thrown out of SendMessage and logged as a failed send. Text and
 			// RunTimeSpan are written last, so they override those keys in the user body.
@@ -338,13 +338,13 @@ namespace MDS.Test
 		{
 			AsyncMessage asyncMessage = CreateMessage();
 			IMessageSendClient<AsyncMessage> messageSendClient;
-			if (sendAppName == "K3Cloud_Workflow_Send_App")
+			if (sendAppName == K3Cloud_Workflow_Send_App)
 			{
-				messageSendClient = ((!clientSingleton) ? new WorkflowMQSendClient() : MessageClientFactory.GetSingleWorkflowMsgSendClient());
+				messageSendClient = clientSingleton ? MessageClientFactory.GetSingleWorkflowMsgSendClient() : new WorkflowMQSendClient();
 			}
 			else
 			{
-				messageSendClient = ((!clientSingleton) ? new MessageSendClient() : MessageClientFactory.GetMessageSendClient());
+				messageSendClient = clientSingleton ? MessageClientFactory.GetMessageSendClient() : new MessageSendClient();
 			}
 			AddLog(threadId, $"第{sendMsgCounter}条消息发送中...");
 			try
