@@ -144,11 +144,11 @@ namespace MDS.Test
 			}
 			if (clientLists.Count > 0)
 			{
-				foreach (IMessageSendClient<AsyncMessage> clientList in clientLists)
+				foreach (IMessageSendClient<AsyncMessage> client in clientLists)
 				{
 					try
 					{
-						clientList.DisConnect();
+						client.DisConnect();
 					}
 					catch
 					{
@@ -273,9 +273,9 @@ namespace MDS.Test
 
 		private void RunTest(object arg)
 		{
-			int num = Convert.ToInt32(arg);
-			AddLog(num, "测试线程已启动...");
-			int num2 = 1;
+			int threadId = Convert.ToInt32(arg);
+			AddLog(threadId, "测试线程已启动...");
+			int sendMsgCounter = 1;
 			// Each worker checks isTesting once per pass, so Stop ends a thread only after its
 			// current send and 10 ms sleep finish.
 			while (isTesting)
@@ -289,12 +289,12 @@ namespace MDS.Test
 						Interlocked.Decrement(ref totalSendCounter);
 						break;
 					}
-					AddLog(num, $"第{totalSendCounter}次发送开始...");
-					SendMessage(num, num2);
+					AddLog(threadId, $"第{totalSendCounter}次发送开始...");
+					SendMessage(threadId, sendMsgCounter);
 					// These counters advance only when SendMessage returns without throwing; a
 					// failed send still consumed one totalSendCounter step, so the log shows sends
 					// and successes as two separate totals.
-					num2++;
+					sendMsgCounter++;
 					if (Interlocked.Increment(ref totalSendMsgCounter) >= maxSendMsgCount)
 					{
 						break;
@@ -303,13 +303,13 @@ namespace MDS.Test
 				catch (Exception ex)
 				{
 					Logger.Error("SendMessageError", ex);
-					AddLog(num, $"第{num2}条消息发送失败，异常信息：{ex.Message}\r\n异常堆栈：{JsonConvert.SerializeObject(ex)}\r\n");
+					AddLog(threadId, $"第{sendMsgCounter}条消息发送失败，异常信息：{ex.Message}\r\n异常堆栈：{JsonConvert.SerializeObject(ex)}\r\n");
 				}
 				// The 10 ms pause also follows a failed send, so one thread retries a failing
 				// client at most about 100 times a second.
 				Thread.Sleep(10);
 			}
-			AddLog(num, "测试线程已退出...");
+			AddLog(threadId, "测试线程已退出...");
 		}
 
 		private AsyncMessage CreateMessage()
@@ -326,10 +326,10 @@ namespace MDS.Test
 			// An empty body starts from an empty object; non-empty text must parse as JSON, and a
 			// parse failure is thrown out of SendMessage and logged as a failed send. Text and
 			// RunTimeSpan are written last, so they override those keys in the user body.
-			JSONObject jSONObject = (string.IsNullOrWhiteSpace(msgBody) ? new JSONObject() : JSONObject.Parse(msgBody));
-			jSONObject.Put("Text", "this is a test message.");
-			jSONObject.Put("RunTimeSpan", msgRunTimeSpan);
-			string newDataInfo = JsonConvert.SerializeObject(jSONObject);
+			JSONObject jsonObject = (string.IsNullOrWhiteSpace(msgBody) ? new JSONObject() : JSONObject.Parse(msgBody));
+			jsonObject.Put("Text", "this is a test message.");
+			jsonObject.Put("RunTimeSpan", msgRunTimeSpan);
+			string newDataInfo = JsonConvert.SerializeObject(jsonObject);
 			asyncMessage.NewDataInfo = newDataInfo;
 			return asyncMessage;
 		}
