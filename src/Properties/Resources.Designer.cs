@@ -17,7 +17,7 @@ namespace MDS.Properties
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					System.Resources.ResourceManager resourceManager = (resourceMan = new global::System.Resources.ResourceManager("MDS.Properties.Resources", typeof(global::MDS.Properties.Resources).Assembly));
+					resourceMan = new global::System.Resources.ResourceManager("MDS.Properties.Resources", typeof(global::MDS.Properties.Resources).Assembly);
 				}
 				return resourceMan;
 			}

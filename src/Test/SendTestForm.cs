@@ -185,7 +185,7 @@ namespace MDS.Test
 		{
 			// Runs every 3000 ms on the UI thread. Once every worker has exited it clicks Stop
 			// itself, so the final totals are logged only after all sends have finished.
-			if (btnStop.Enabled && (threadList.Count == 0 || threadList.All((Thread td) => !td.IsAlive)))
+			if (btnStop.Enabled && (threadList.Count == 0 || threadList.All(td => !td.IsAlive)))
 			{
 				btnStop.PerformClick();
 			}
@@ -329,8 +329,7 @@ namespace MDS.Test
 			JSONObject jsonObject = (string.IsNullOrWhiteSpace(msgBody) ? new JSONObject() : JSONObject.Parse(msgBody));
 			jsonObject.Put("Text", "this is a test message.");
 			jsonObject.Put("RunTimeSpan", msgRunTimeSpan);
-			string newDataInfo = JsonConvert.SerializeObject(jsonObject);
-			asyncMessage.NewDataInfo = newDataInfo;
+			asyncMessage.NewDataInfo = JsonConvert.SerializeObject(jsonObject);
 			return asyncMessage;
 		}
 
@@ -403,7 +402,7 @@ namespace MDS.Test
 			// Found by reflection because the interface has no such member; clients without a
 			// public instance GetCommunicatorId, or with a value that cannot be converted, report
 			// 0.
-			MethodInfo method = ((object)client).GetType().GetMethod("GetCommunicatorId", BindingFlags.Instance | BindingFlags.Public);
+			MethodInfo method = client.GetType().GetMethod("GetCommunicatorId", BindingFlags.Instance | BindingFlags.Public);
 			if (method == null)
 			{
 				return 0L;
